@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TankShooting : MonoBehaviour
+{
+	public int m_PlayerNumber = 1;
+
+	public Rigidbody m_Shell;
+
+	public Transform m_FireTransform;
+
+	public Slider m_AimSlider;
+
+	public AudioSource m_ShootingAudio;
+
+	public AudioClip m_ChargingClip;
+
+	public AudioClip m_FireClip;
+
+	public float m_MinLaunchForce = 15f;
+
+	public float m_MaxLaunchForce = 30f;
+
+	public float m_MaxChargeTime = 0.75f;
+
+	private void Update()
+	{
+	}
+
+	/// <summary>
+	/// Update and Fire are empty, so this component never launches a shell itself.
+	/// </summary>
+	private void Fire()
+	{
+	}
+}
