@@ -1,7 +1,7 @@
-// Does the Unity editor's part: builds the scene that the scripts in src/ expect, then runs a frame
-// a line of input: <VerticalUI> <HorizontalUI> [space] [exit].
+// Does the Unity editor's part: builds the scene and runs a frame a line.
 using System;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 public class Game
@@ -18,49 +18,32 @@ public class Game
 		this.tank.AddComponent<Rigidbody>();
 		this.tank.AddComponent<TankHealth>();
 		this.tank.AddComponent<TankShooting>();
-		this.movement = this.tank.AddComponent<TankMovement>();
-		this.movement.m_MovementAudio = this.tank.AddComponent<AudioSource>();
-		this.movement.m_ShellExplosionAudio = this.tank.AddComponent<AudioSource>();
-		this.movement.m_EngineIdling = new AudioClip();
-		this.movement.m_EngineDriving = new AudioClip();
-		this.movement.m_ShellExplosion = new AudioClip { length = 0.1f };
-		this.shell = this.Child("Shell", 1f);
+		TankMovement movement = this.movement = this.tank.AddComponent<TankMovement>();
+		(movement.m_MovementAudio, movement.m_ShellExplosionAudio) = (this.tank.AddComponent<AudioSource>(), this.tank.AddComponent<AudioSource>());
+		(movement.m_EngineIdling, movement.m_EngineDriving, movement.m_ShellExplosion) = (new AudioClip(), new AudioClip(), new AudioClip { length = 0.1f });
+		this.shell = new GameObject("Shell") { transform = { position = new Vector3(0f, 0f, 1f), parent = this.tank.transform } };
 		this.shell.AddComponent<Collider>().isTrigger = true;
 		this.shell.AddComponent<ShellExplosion>().m_tank = this.tank.transform;
-		this.ui = this.Child("HealthUI", 0f);
+		this.ui = new GameObject("HealthUI") { transform = { position = new Vector3(0f, -1f, 0f), parent = this.tank.transform } };
 		this.ui.AddComponent<UIDirectionControl>();
-		GameObject cliff = new GameObject("Cliff");
-		cliff.transform.position = new Vector3(0f, 0f, 50f);
-		cliff.AddComponent<Collider>().size = new Vector3(20f, 10f, 20f);
+		new GameObject("Cliff") { transform = { position = new Vector3(0f, 0f, 50f) } }.AddComponent<Collider>().size = new Vector3(20f, 10f, 20f);
 	}
 
-	private GameObject Child(string name, float ahead)
-	{
-		GameObject child = new GameObject(name);
-		child.transform.position = new Vector3(0f, ahead - 1f, ahead);
-		child.transform.parent = this.tank.transform;
-		return child;
-	}
-
-	// Runs one frame on a line of input and describes the scene after it.
+	// <VerticalUI> <HorizontalUI> [space] [exit]
 	public string Step(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		Input.axes["VerticalUI"] = Game.Axis(words, 0);
-		Input.axes["HorizontalUI"] = Game.Axis(words, 1);
+		float Axis(int index) => float.TryParse(words.ElementAtOrDefault(index), CultureInfo.InvariantCulture, out float value) ? value : 0f;
+		(Input.axes["VerticalUI"], Input.axes["HorizontalUI"]) = (Axis(0), Axis(1));
 		Input.keys.Clear();
 		if (words.Contains("space")) Input.keys.Add(KeyCode.Space);
 		this.exit.flag = words.Contains("exit");
 		Host.Frame();
-		string shell = this.shell.activeSelf ? this.shell.transform.position.ToString() : "gone";
-		return $"tank {this.tank.transform.position} {Game.Heading(this.tank.transform):F1}° shell {shell} engine {this.movement.m_MovementAudio.isPlaying} firing {this.movement.m_ShellExplosionAudio.isPlaying} cursor {Cursor.lockState} ui {Game.Heading(this.ui.transform):F1}°";
+		return $"tank {this.tank.transform.position} {Game.Heading(this.tank.transform):F1}° shell {(this.shell.activeSelf ? this.shell.transform.position.ToString() : "gone")} engine {this.movement.m_MovementAudio.isPlaying} firing {this.movement.m_ShellExplosionAudio.isPlaying} cursor {Cursor.lockState} ui {Game.Heading(this.ui.transform):F1}°";
 	}
 
-	private static float Axis(string[] words, int index) =>
-		index < words.Length && float.TryParse(words[index], CultureInfo.InvariantCulture, out float value) ? value : 0f;
-
-	// Degrees from +z towards +x.
-	public static double Heading(Transform transform) => (Math.Atan2(transform.forward.x, transform.forward.z) * 180.0 / Math.PI + 360.0) % 360.0;
+	// Degrees from +z towards +x, to a tenth.
+	public static double Heading(Transform transform) => (Math.Round(double.RadiansToDegrees(Math.Atan2(transform.forward.x, transform.forward.z)), 1) + 360.0) % 360.0;
 
 	public static void Main()
 	{

@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class ExitScript : MonoBehaviour
 {
-	// True while the exit panel is open, so driving does not capture the cursor.
+	// True while the exit panel is open.
 	public bool flag;
 }

@@ -1,10 +1,6 @@
-// Stand-in for the Unity engine's UI module: the scripts in src/ only declare fields of these.
+// A plain stand-in for the Unity engine's UI.
 namespace UnityEngine.UI;
 
-public class Slider : Component
-{
-}
+public class Slider : Component;
 
-public class Image : Component
-{
-}
+public class Image : Component;

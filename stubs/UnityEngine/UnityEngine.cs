@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, which is not rebuilt here: only the members that src/ and
-// example/ call. Host runs the player loop.
+// A plain stand-in for the Unity engine: only what src/ and example/ call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,8 +22,7 @@ public class GameObject : Object
 
 	public GameObject(string name)
 	{
-		this.name = name;
-		this.transform = this.AddComponent<Transform>();
+		(this.name, this.transform) = (name, this.AddComponent<Transform>());
 		GameObject.all.Add(this);
 	}
 
@@ -59,7 +57,6 @@ public class MonoBehaviour : Component
 	public void print(object message) => Console.WriteLine(message);
 }
 
-// Position and rotation relative to the parent, so that a child follows it; no scale.
 public class Transform : Component
 {
 	public Vector3 localPosition;
@@ -80,7 +77,6 @@ public class Transform : Component
 		set => this.localRotation = Quaternion.Inverse(this.parentRotation) * value;
 	}
 
-	// Setting it keeps the world pose.
 	public Transform parent
 	{
 		get => this.m_Parent;
@@ -93,8 +89,8 @@ public class Transform : Component
 	}
 
 	public Vector3 forward => this.rotation * Vector3.forward;
-	public void Translate(Vector3 translation) => this.position = this.position + this.rotation * translation;
-	public void Rotate(Vector3 eulers) => this.localRotation = this.localRotation * Quaternion.Euler(eulers);
+	public void Translate(Vector3 translation) => this.position += this.rotation * translation;
+	public void Rotate(Vector3 eulers) => this.localRotation *= Quaternion.Euler(eulers);
 }
 
 public struct Vector3(float x, float y, float z)
@@ -107,14 +103,13 @@ public struct Vector3(float x, float y, float z)
 	public static Vector3 operator +(Vector3 a, Vector3 b) => Vector3.From(a.n + b.n);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => Vector3.From(a.n - b.n);
 	public static float Distance(Vector3 a, Vector3 b) => N.Vector3.Distance(a.n, b.n);
-	public override string ToString() => $"({this.x:F2}, {this.y:F2}, {this.z:F2})";
+	public override string ToString() => (N.Vector3.Round(this.n * 100f) / 100f + N.Vector3.Zero).ToString("F2");
 }
 
 public struct Quaternion(N.Quaternion q)
 {
 	private N.Quaternion q = q;
 	public static Quaternion identity => new(N.Quaternion.Identity);
-	// Degrees about z, then x, then y.
 	public static Quaternion Euler(Vector3 e) => new(N.Quaternion.CreateFromYawPitchRoll(e.y * MathF.PI / 180f, e.x * MathF.PI / 180f, e.z * MathF.PI / 180f));
 	public static Quaternion Inverse(Quaternion r) => new(N.Quaternion.Inverse(r.q));
 	public static Quaternion operator *(Quaternion a, Quaternion b) => new(a.q * b.q);
@@ -134,7 +129,6 @@ public enum KeyCode { Space }
 
 public enum CursorLockMode { None, Locked }
 
-// The keyboard's stand-in, set by the host.
 public static class Input
 {
 	public static Dictionary<string, float> axes = new();
@@ -160,7 +154,7 @@ public class Rigidbody : Component
 	public bool isKinematic;
 }
 
-// An axis-aligned box of this size around the object's position.
+// An axis-aligned box around the object.
 public class Collider : Component
 {
 	public bool isTrigger;
@@ -177,7 +171,7 @@ public class AudioClip : Object
 	public bool LoadAudioData() => true;
 }
 
-// Play loops the clip until Pause; a one-shot plays for its clip's length.
+// Play loops until Pause; a one-shot lasts its clip's length.
 public class AudioSource : Component
 {
 	public float pitch = 1f, volume = 1f;
@@ -191,25 +185,23 @@ public class AudioSource : Component
 	public void PlayOneShot(AudioClip clip) => this.m_OneShotEnd = Time.time + clip.length;
 }
 
-// Runs the player loop on the active objects, one frame a call.
 public static class Host
 {
 	private static HashSet<(Collider, Collider)> touching = new();
 
-	// Calls a message by name, private methods included.
 	internal static void Call(Component target, string message, params object[] args) =>
 		target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
 
 	private static List<T> Active<T>() => GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().ToList();
 
-	private static void Send(string message) => Host.Active<MonoBehaviour>().ForEach(s => { if (s.gameObject.activeSelf) Host.Call(s, message); });
+	private static void Send(string message) => Host.Active<MonoBehaviour>().ForEach(s => Host.Call(s, message));
 
 	public static void Frame()
 	{
 		Host.Active<MonoBehaviour>().Where(s => !s.started).ToList().ForEach(s => { s.started = true; Host.Call(s, "Start"); });
 		Host.Send("FixedUpdate");
 		List<Collider> colliders = Host.Active<Collider>();
-		HashSet<(Collider, Collider)> touching = colliders.SelectMany(a => colliders.Where(b => b != a && Host.Overlap(a, b)).Select(b => (a, b))).ToHashSet();
+		HashSet<(Collider, Collider)> touching = colliders.SelectMany(a => colliders.Where(b => b != a && N.Vector3.LessThanOrEqualAll(N.Vector3.Abs((a.transform.position - b.transform.position).n), ((a.size + b.size) * 0.5f).n)).Select(b => (a, b))).ToHashSet();
 		foreach ((Collider a, Collider b) in touching.Except(Host.touching))
 		{
 			bool trigger = a.isTrigger || b.isTrigger;
@@ -220,19 +212,9 @@ public static class Host
 		Time.time += Time.deltaTime;
 	}
 
-	private static bool Overlap(Collider a, Collider b)
-	{
-		Vector3 d = a.transform.position - b.transform.position, s = (a.size + b.size) * 0.5f;
-		return Math.Abs(d.x) <= s.x && Math.Abs(d.y) <= s.y && Math.Abs(d.z) <= s.z;
-	}
-
-	// Empties the scene and resets input, cursor and clock.
 	public static void Clear()
 	{
-		GameObject.all.Clear();
-		Host.touching.Clear();
-		Input.axes.Clear();
-		Input.keys.Clear();
 		(Cursor.lockState, Cursor.visible, Time.time) = (CursorLockMode.None, true, 0f);
+		GameObject.all.Clear();
 	}
 }
