@@ -85,7 +85,7 @@ public class ShellExplosion : MonoBehaviour
 		{
 			// Detaching first lets the shell move on its own instead of following the tank.
 			base.transform.parent = null;
-			base.transform.Translate(base.transform.forward * this.m_Speed * Time.deltaTime);
+			base.transform.Translate(Vector3.forward * this.m_Speed * Time.deltaTime);
 			// m_tank must be assigned. Beyond 100 units from it, the shell is deactivated.
 			bool flag3 = Vector3.Distance(base.transform.position, this.m_tank.transform.position) > 100f;
 			if (flag3)

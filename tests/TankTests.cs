@@ -1,26 +1,33 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Each test builds the example's scene and feeds it frames through Game.Step.
 public class TankTests
 {
-	private static Game Run(Game game, string line, int frames = 1)
+	private static string Run(Game game, string line, int frames)
 	{
-		for (int i = 0; i < frames; i++) game.Step(line);
-		return game;
+		for (int i = 1; i < frames; i++) game.Step(line);
+		return game.Step(line);
 	}
 
 	[Fact]
-	public void DrivesAlongHeadingAndTurnsMirroredInReverse()
+	public void DrivesAndTurns()
 	{
-		Game game = Run(new Game(), "1 0");
-		Assert.Equal(0.2f, game.tank.transform.position.z, 4);
+		Game game = new Game();
+		Assert.StartsWith("tank <0.00, 0.00, 0.20> 0.0°", game.Step("1 0"));
 		Run(game, "0 1", 90);
-		Assert.Equal(90, Game.Heading(game.tank.transform), 2);
-		Run(game, "-1 1");
-		Assert.Equal(89, Game.Heading(game.tank.transform), 2);
-		Assert.Equal(-0.2f, game.tank.transform.position.x, 2);
+		Assert.StartsWith("tank <-0.20, 0.00, 0.20> 89.0°", game.Step("-1 1"));
+	}
+
+	[Fact]
+	public void ShellFliesForward()
+	{
+		Game game = new Game();
+		Run(game, "0 1", 90);
+		Assert.Contains("shell <1.20, 0.00, 0.00>", game.Step("1 0"));
+		Assert.Contains("shell <11.20, 0.00, 0.00>", game.Step("0 0 space"));
+		Assert.Null(game.shell.transform.parent);
+		Assert.Contains("shell <91.20, 0.00, 0.00>", Run(game, "0 0", 8));
+		Assert.Contains("shell gone", game.Step("0 0"));
 	}
 }
