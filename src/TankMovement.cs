@@ -68,9 +68,9 @@ public class TankMovement : MonoBehaviour
 
 	private void EngineAudio()
 	{
-		// The driving clip is only started when nothing is playing. Afterwards it is paused and
+		// The driving clip is only started once. Afterwards it is paused and
 		// resumed, so it continues from where it stopped.
-		bool flag = Input.GetAxis("VerticalUI") != 0f && !this.m_MovementAudio.isPlaying;
+		bool flag = Input.GetAxis("VerticalUI") != 0f && this.m_MovementAudio.clip != this.m_EngineDriving;
 		if (flag)
 		{
 			this.m_MovementAudio.clip = this.m_EngineDriving;
