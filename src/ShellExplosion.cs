@@ -36,14 +36,7 @@ public class ShellExplosion : MonoBehaviour
 		bool flag = other != null;
 		if (flag)
 		{
-			base.print(string.Concat(new object[]
-			{
-				"碰撞物体【",
-				other.transform.gameObject.name,
-				"】类型【",
-				other.transform.gameObject.GetType(),
-				"】"
-			}));
+			base.print("碰撞物体【" + other.transform.gameObject.name + "】类型【" + other.transform.gameObject.GetType() + "】");
 		}
 		// Any collider whose name contains "Cliff" (case-sensitive) deactivates the shell.
 		bool flag2 = other.transform.gameObject.name.Contains("Cliff");
