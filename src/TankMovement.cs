@@ -70,16 +70,14 @@ public class TankMovement : MonoBehaviour
 	{
 		// The driving clip is only started once. Afterwards it is paused and
 		// resumed, so it continues from where it stopped.
-		bool flag = Input.GetAxis("VerticalUI") != 0f && this.m_MovementAudio.clip != this.m_EngineDriving;
-		if (flag)
+		if (Input.GetAxis("VerticalUI") != 0f && this.m_MovementAudio.clip != this.m_EngineDriving)
 		{
 			this.m_MovementAudio.clip = this.m_EngineDriving;
 			this.m_MovementAudio.Play();
 		}
 		else
 		{
-			bool flag2 = Input.GetAxis("VerticalUI") != 0f;
-			if (flag2)
+			if (Input.GetAxis("VerticalUI") != 0f)
 			{
 				this.m_MovementAudio.UnPause();
 			}
@@ -90,8 +88,7 @@ public class TankMovement : MonoBehaviour
 		}
 		// Holding Space fires repeatedly, but a new shot only starts after the previous one
 		// finishes.
-		bool flag3 = Input.GetKey(KeyCode.Space) && !this.zidan_flag && !this.m_ShellExplosionAudio.isPlaying;
-		if (flag3)
+		if (Input.GetKey(KeyCode.Space) && !this.zidan_flag && !this.m_ShellExplosionAudio.isPlaying)
 		{
 			this.m_ShellExplosionAudio.PlayOneShot(this.m_ShellExplosion);
 		}
@@ -106,16 +103,14 @@ public class TankMovement : MonoBehaviour
 	{
 		// An active "ExitPanel" with an ExitScript must exist, or this throws every physics step.
 		bool flag = GameObject.Find("ExitPanel").gameObject.GetComponent<ExitScript>().flag;
-		bool flag2 = Input.GetAxis("VerticalUI") != 0f && !flag;
-		if (flag2)
+		if (Input.GetAxis("VerticalUI") != 0f && !flag)
 		{
 			Cursor.lockState = CursorLockMode.Locked;
 			Cursor.visible = false;
 		}
 		// When reversing, steering is mirrored: HorizontalUI 1, m_TurnSpeed 50, deltaTime 0.02
 		// gives -1 degree per step instead of +1.
-		bool flag3 = Input.GetAxis("VerticalUI") < 0f;
-		if (flag3)
+		if (Input.GetAxis("VerticalUI") < 0f)
 		{
 			base.transform.Translate(Vector3.forward * Input.GetAxis("VerticalUI") * this.m_Speed * Time.deltaTime);
 			base.transform.Rotate(new Vector3(0f, -1f * Input.GetAxis("HorizontalUI") * this.m_TurnSpeed * Time.deltaTime, 0f));

@@ -15,8 +15,7 @@ public class UIDirectionControl : MonoBehaviour
 
 	private void Update()
 	{
-		bool useRelativeRotation = this.m_UseRelativeRotation;
-		if (useRelativeRotation)
+		if (this.m_UseRelativeRotation)
 		{
 			base.transform.rotation = this.m_RelativeRotation;
 		}
