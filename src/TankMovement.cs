@@ -102,8 +102,8 @@ public class TankMovement : MonoBehaviour
 	private void Move()
 	{
 		// An active "ExitPanel" with an ExitScript must exist, or this throws every physics step.
-		bool flag = GameObject.Find("ExitPanel").gameObject.GetComponent<ExitScript>().flag;
-		if (Input.GetAxis("VerticalUI") != 0f && !flag)
+		bool exitPanelOpen = GameObject.Find("ExitPanel").GetComponent<ExitScript>().flag;
+		if (Input.GetAxis("VerticalUI") != 0f && !exitPanelOpen)
 		{
 			Cursor.lockState = CursorLockMode.Locked;
 			Cursor.visible = false;

@@ -18,7 +18,6 @@ public class GameObject : Object
 	internal List<Component> components = new();
 	public Transform transform;
 	public bool activeSelf { get; private set; } = true;
-	public GameObject gameObject => this;
 
 	public GameObject(string name)
 	{
